@@ -10,8 +10,8 @@ namespace SmallBackup
         private static string strRegSubKey = @"Software\GARRILIX\SmallBackup";
         private static string strLogFilePath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\" + @"SmallBackup.log";
         private static string strRegValLogFile = "LogFile";
-        private static string strSourceDir = "SourcePath";
-        private static string strDestDir = "DestinationPath";
+        private static string strRegValSourceDir = "SourcePath";
+        private static string strRegValDestDir = "DestinationPath";
 
         public static void Init()
         {
@@ -21,8 +21,8 @@ namespace SmallBackup
                 regKey = Registry.CurrentUser.CreateSubKey(strRegSubKey);
                 regKey = Registry.CurrentUser.OpenSubKey(strRegSubKey, true);
                 regKey.SetValue(strRegValLogFile, Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\" + @"SmallBackup.log");
-                regKey.SetValue(strSourceDir, "");
-                regKey.SetValue(strDestDir, "");
+                regKey.SetValue(strRegValSourceDir, "");
+                regKey.SetValue(strRegValDestDir, "");
             }
             regKey.Close();
         }
@@ -51,12 +51,12 @@ namespace SmallBackup
             get
             {
                 regKey = Registry.CurrentUser.OpenSubKey(strRegSubKey);
-                return (string)regKey.GetValue(strSourceDir);
+                return (string)regKey.GetValue(strRegValSourceDir);
             }
             set
             {
                 regKey = Registry.CurrentUser.OpenSubKey(strRegSubKey, true);
-                regKey.SetValue(strSourceDir, value);
+                regKey.SetValue(strRegValSourceDir, value);
             }
         }
 
@@ -65,12 +65,12 @@ namespace SmallBackup
             get
             {
                 regKey = Registry.CurrentUser.OpenSubKey(strRegSubKey);
-                return (string)regKey.GetValue(strDestDir);
+                return (string)regKey.GetValue(strRegValDestDir);
             }
             set
             {
                 regKey = Registry.CurrentUser.OpenSubKey(strRegSubKey, true);
-                regKey.SetValue(strDestDir, value);
+                regKey.SetValue(strRegValDestDir, value);
             }
         }
     }

@@ -20,7 +20,7 @@ namespace SmallBackup
             {
                 regKey = Registry.CurrentUser.CreateSubKey(strRegSubKey);
                 regKey = Registry.CurrentUser.OpenSubKey(strRegSubKey, true);
-                regKey.SetValue(strRegValLogFile, Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\" + @"SmallBackup.log");
+                regKey.SetValue(strRegValLogFile, strLogFilePath);
                 regKey.SetValue(strRegValSourceDir, "");
                 regKey.SetValue(strRegValDestDir, "");
             }
